@@ -173,7 +173,7 @@ public partial class GameState
 				{
 					for (ClearIndex = 0; ClearIndex < 2; ClearIndex++)
 					{
-						gmapeffect[ClearIndex + ScratchCount * 2] = ImageSlicer.CreateImage(gmapeffectb, ClearIndex * 384, ScratchCount * 64, 384, 64);
+						gmapeffect[ClearIndex + ScratchCount * 2] = Canvas.CreateImage(gmapeffectb, ClearIndex * 384, ScratchCount * 64, 384, 64);
 					}
 				}
 				// The sheet is only needed while cutting. Once it is disposed, it must not be
@@ -197,7 +197,7 @@ public partial class GameState
 				{
 					for (ClearIndex = 0; ClearIndex < 2; ClearIndex++)
 					{
-						gmapeffect[ClearIndex + ScratchCount * 2] = ImageSlicer.CreateImage(gmapeffectb, ClearIndex * 384, ScratchCount * 64, 384, 64);
+						gmapeffect[ClearIndex + ScratchCount * 2] = Canvas.CreateImage(gmapeffectb, ClearIndex * 384, ScratchCount * 64, 384, 64);
 					}
 				}
 				gmapeffectb.Dispose();
@@ -218,7 +218,7 @@ public partial class GameState
 				{
 					for (ClearIndex = 0; ClearIndex < 2; ClearIndex++)
 					{
-						gmapeffect[ClearIndex + ScratchCount * 2] = ImageSlicer.CreateImage(gmapeffectb, ClearIndex * 384, ScratchCount * 64, 384, 64);
+						gmapeffect[ClearIndex + ScratchCount * 2] = Canvas.CreateImage(gmapeffectb, ClearIndex * 384, ScratchCount * 64, 384, 64);
 					}
 				}
 				gmapeffectb.Dispose();
@@ -258,7 +258,7 @@ public partial class GameState
 				{
 					for (ClearIndex = 0; ClearIndex < 5; ClearIndex++)
 					{
-						gmapeffect[ClearIndex + ScratchCount * 5] = ImageSlicer.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
+						gmapeffect[ClearIndex + ScratchCount * 5] = Canvas.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
 					}
 				}
 				gmapeffectb.Dispose();
@@ -282,7 +282,7 @@ public partial class GameState
 				{
 					for (ClearIndex = 0; ClearIndex < 5; ClearIndex++)
 					{
-						gmapeffect[ClearIndex + ScratchCount * 5] = ImageSlicer.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
+						gmapeffect[ClearIndex + ScratchCount * 5] = Canvas.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
 					}
 				}
 				gmapeffectb.Dispose();
@@ -305,7 +305,7 @@ public partial class GameState
 				{
 					for (ClearIndex = 0; ClearIndex < 5; ClearIndex++)
 					{
-						gmapeffect[ClearIndex + ScratchCount * 5] = ImageSlicer.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
+						gmapeffect[ClearIndex + ScratchCount * 5] = Canvas.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
 					}
 				}
 				gmapeffectb.Dispose();
@@ -351,7 +351,7 @@ public partial class GameState
 				{
 					for (ClearIndex = 0; ClearIndex < 5; ClearIndex++)
 					{
-						gmapeffect[ClearIndex + ScratchCount * 5] = ImageSlicer.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
+						gmapeffect[ClearIndex + ScratchCount * 5] = Canvas.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
 					}
 				}
 				gmapeffectb.Dispose();
@@ -376,7 +376,7 @@ public partial class GameState
 				{
 					for (ClearIndex = 0; ClearIndex < 5; ClearIndex++)
 					{
-						gmapeffect[ClearIndex + ScratchCount * 5] = ImageSlicer.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
+						gmapeffect[ClearIndex + ScratchCount * 5] = Canvas.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
 					}
 				}
 				gmapeffectb.Dispose();
@@ -409,7 +409,7 @@ public partial class GameState
 				{
 					for (ClearIndex = 0; ClearIndex < 5; ClearIndex++)
 					{
-						gmapeffect[ClearIndex + ScratchCount * 5] = ImageSlicer.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
+						gmapeffect[ClearIndex + ScratchCount * 5] = Canvas.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
 					}
 				}
 				gmapeffectb.Dispose();
@@ -466,7 +466,7 @@ public partial class GameState
 				{
 					for (ClearIndex = 0; ClearIndex < 5; ClearIndex++)
 					{
-						gmapeffect[ClearIndex + ScratchCount * 5] = ImageSlicer.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
+						gmapeffect[ClearIndex + ScratchCount * 5] = Canvas.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
 					}
 				}
 				gmapeffectb.Dispose();
@@ -491,7 +491,7 @@ public partial class GameState
 				{
 					for (ClearIndex = 0; ClearIndex < 5; ClearIndex++)
 					{
-						gmapeffect[ClearIndex + ScratchCount * 5] = ImageSlicer.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
+						gmapeffect[ClearIndex + ScratchCount * 5] = Canvas.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
 					}
 				}
 				gmapeffectb.Dispose();
@@ -528,7 +528,7 @@ public partial class GameState
 				{
 					for (ClearIndex = 0; ClearIndex < 5; ClearIndex++)
 					{
-						gmapeffect[ClearIndex + ScratchCount * 5] = ImageSlicer.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
+						gmapeffect[ClearIndex + ScratchCount * 5] = Canvas.CreateImage(gmapeffectb, ClearIndex * 640, ScratchCount * 360, 640, 360);
 					}
 				}
 				gmapeffectb.Dispose();

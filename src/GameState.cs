@@ -7,21 +7,21 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
-public class GameState
+public partial class GameState
 {
 
     public static float HANNTEIX = 340;
     public static float COMBOY = 660;
 
-    public static float CHIP_SIZE = 100;
-    public static int MAPCHIPX = 8;
-    public static int MAPCHIPY = 8;
+    public static float CHIP_SIZE = 2.4f;
+    public static int MAPCHIPX = 32;
+    public static int MAPCHIPY = 32;
     public static int MAX_TEKI = 120;
 
     public static int ClearIndex, ScratchCount;
 
     public static int JpenFlag = 0;
-    public static int TitleFlag = 0;
+    public static int TitleFlag = 1;
     public static int titlemeter = 0;
     public static int titleallstartmeter = 0;
 
@@ -124,15 +124,26 @@ public class GameState
     // Game オブジェクト
     public static Game game;
     public static GraphicsDeviceManager GraphicsManager;
-    public static int[,,] BORDER = new int[3, 8, 8];
+    // Rank borders, floor layouts (0 a hole, 1 floor) and note charts of each stage and map, from Content.
+    public static int[,,] BORDER = (int[,,])LoadData(new int[6, 3, 3], "borders.txt", false);
 
 
-    public static int[,,,] SMAPCHIP = new int[MAPCHIPX, MAPCHIPY, 6, 6];
+    public static int[,,,] SMAPCHIP = (int[,,,])LoadData(new int[6, 3, 32, 32], "layouts.txt", true);
 
     public static int notestime;
 
-    public static int[,,] NOTES;
+    public static int[,,] NOTES = (int[,,])LoadData(new int[6, 3, 1536], "charts.txt", true);
     public static int[,] MAPCHIP = new int[MAPCHIPX, MAPCHIPY];
+
+    // Fills the array in order from the file's single digits, or from its whitespace-separated numbers.
+    static Array LoadData(Array array, string file, bool digits)
+    {
+        string text = System.IO.File.ReadAllText(System.IO.Path.Combine(AppContext.BaseDirectory, "Content", file));
+        int[] values = digits ? Array.ConvertAll(text.Replace("\r", "").Replace("\n", "").ToCharArray(), c => c - '0')
+            : Array.ConvertAll(text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries), int.Parse);
+        Buffer.BlockCopy(values, 0, array, 0, array.Length * sizeof(int));
+        return array;
+    }
 
     // ゲームスポライト2Dテクスチャ	------------------------------------
     public static Texture2D[] number = new Texture2D[10];
