@@ -167,10 +167,10 @@ public class KeyManager{
 		PlayerIndex []indexs = { PlayerIndex.One, PlayerIndex.Two, PlayerIndex.Three, PlayerIndex.Four };
 		for (int index = 0; index < 4; index++) {
 			GamePadState keyState = GamePad.GetState(indexs[index]);
-			// This stops the whole loop, so pads after the first disconnected one are not polled
-			// and keep their old stored state.
+			// A disconnected pad is skipped and keeps its old stored state; the next pad is still
+			// polled.
 			if(!keyState.IsConnected){
-				return;
+				continue;
 			}
 			// The order must match constants A through DPAD_DOWN (0 to 13), since the array index
 			// is reported as keyType.
