@@ -80,6 +80,8 @@ namespace PaintingBeats
 
         public Gamemain()
         {
+            // GameState makes the GraphicsDeviceManager, which the game needs before it initializes.
+            new GameState(this);
             //描画用クラスのインスタンスを生成する
             GameState.Canvas = new Graphics(this);
             GameState.Storage = new StorageManager();//セーブとロード
@@ -118,6 +120,11 @@ namespace PaintingBeats
             maps = new Mapchip(this);
             bombt = new Objects();
             GameState.jikiattackt = new Objects();
+            for (i = 0; i < GameState.combot.Length; i++)
+            {
+                GameState.combot[i] = new Objects();
+                GameState.tekibombt[i] = new Objects();
+            }
             //コンテントの場所を指定
             GameState.mapcontent.RootDirectory = "Content";
             Content.RootDirectory = "Content";
