@@ -116,6 +116,13 @@ public class Figure
         return now == ButtonState.Pressed && back != ButtonState.Pressed;
     }
 
+    // Where the fighter stands on the screen.
+    Vector3 Screen(Camera camera)
+    {
+        return GameState.game.GraphicsDevice.Viewport.Project(new Vector3(PositionX, PositionY, PositionZ),
+            camera.Projection, camera.View, Matrix.Identity);
+    }
+
     // The enemy goes off for its score, with an explosion where the fighter stands on the screen.
     void Destroy(Figure teki, Vector3 screen)
     {
@@ -134,9 +141,6 @@ public class Figure
         else if (Pushed(pad.DPad.Down, back.DPad.Down) || (pad.ThumbSticks.Left.Y < 0 && back.ThumbSticks.Left.Y == 0)) dy = -1;
         else if (Pushed(pad.DPad.Right, back.DPad.Right) || (pad.ThumbSticks.Left.X > 0 && back.ThumbSticks.Left.X == 0)) dx = 1;
         else if (Pushed(pad.DPad.Left, back.DPad.Left) || (pad.ThumbSticks.Left.X < 0 && back.ThumbSticks.Left.X == 0)) dx = -1;
-
-        Vector3 screen = GameState.game.GraphicsDevice.Viewport.Project(new Vector3(PositionX, PositionY, PositionZ),
-            camera.Projection, camera.View, Matrix.Identity);
 
         if ((dx != 0 || dy != 0) && GameState.Timing != 0 && note.GetHannteiFlag() == 0)
         {
@@ -166,7 +170,7 @@ public class Figure
                 {
                     if (Holds(teki, stepx, stepy))
                     {
-                        Destroy(teki, screen);
+                        Destroy(teki, Screen(camera));
                         player.PlaySE("se_bomb");
                     }
                 }
@@ -181,6 +185,7 @@ public class Figure
         if (Pushed(pad.Buttons.B, back.Buttons.B) && GameState.bombnum > 0)
         {
             GameState.bombnum--;
+            Vector3 screen = Screen(camera);
             bombt.SetBombOnFlag(0, screen.X - 64, screen.Y - 64);
             player.PlaySE("se_bomb");
             foreach (Figure teki in GameState.teki)
