@@ -17,12 +17,7 @@ namespace Microsoft.Xna.Framework.Content
     {
         readonly Dictionary<string, object> loaded = new Dictionary<string, object>();
 
-        public ContentManager(IServiceProvider serviceProvider)
-        {
-            ServiceProvider = serviceProvider;
-            RootDirectory = "";
-        }
-        public IServiceProvider ServiceProvider { get; private set; }
+        public ContentManager(IServiceProvider serviceProvider) { RootDirectory = ""; }
         public string RootDirectory { get; set; }
 
         /// <summary>Opens a file named relative to the program's folder; FileNotFoundException when it is missing.</summary>

@@ -37,8 +37,7 @@ namespace Microsoft.Xna.Framework
 
     public class GameComponent : IGameComponent
     {
-        public GameComponent(Game game) { Game = game; }
-        public Game Game { get; private set; }
+        public GameComponent(Game game) { }
         public virtual void Initialize() { }
         public virtual void Update(GameTime gameTime) { }
     }

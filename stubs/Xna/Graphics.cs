@@ -49,13 +49,8 @@ namespace Microsoft.Xna.Framework.Graphics
             DrawnSprites = new List<DrawnSprite>();
         }
         public Viewport Viewport { get; private set; }
-        public Color ClearColor { get; private set; }
         public List<DrawnSprite> DrawnSprites { get; private set; }
-        public void Clear(Color color)
-        {
-            ClearColor = color;
-            DrawnSprites.Clear();
-        }
+        public void Clear(Color color) { DrawnSprites.Clear(); }
     }
 
     public class Texture2D : IDisposable

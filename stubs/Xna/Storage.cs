@@ -25,7 +25,6 @@ namespace Microsoft.Xna.Framework.Storage
     {
         internal StorageContainer(string path) { Path = path; }
         public string Path { get; private set; }
-        public bool IsDisposed { get; private set; }
-        public void Dispose() { IsDisposed = true; }
+        public void Dispose() { }
     }
 }
