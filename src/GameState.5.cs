@@ -44,9 +44,9 @@ public partial class GameState
 				// The brush stays fully opaque from step 60 to step 1740. Its whole life matches a
 				// chapter's three hints, ending at step 1800, which is raw time 28800.
 				spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-				// Full alpha is passed as 1 here. During the fades, the alpha is a float between 0
+				// Full alpha is passed as 1f here. During the fades, the alpha is a float between 0
 				// and 1 computed from the raw time.
-				spriteBatch.Draw(GameState.PenTextures[JpenFlag],new Microsoft.Xna.Framework.Vector2(980, 175), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+				spriteBatch.Draw(GameState.PenTextures[JpenFlag],new Microsoft.Xna.Framework.Vector2(980, 175), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 				spriteBatch.End();
 			}
 			// フェードアウト
@@ -85,7 +85,7 @@ public partial class GameState
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
 						// Each draw opens and closes its own Begin/End pair in AlphaBlend mode. At
 						// most one hint and the brush icon are drawn per call.
-						spriteBatch.Draw(GameState.gtext[0],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtext[0],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -112,7 +112,7 @@ public partial class GameState
 						// because the earlier ones failed. Reordering these else-if branches would
 						// change which image is shown.
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtext[1],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtext[1],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -135,7 +135,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540 + 60 + 60 + 480 + 60 + 60 + 480){
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtext[2],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtext[2],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -162,7 +162,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540){
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtext[3],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtext[3],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -181,7 +181,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540 + 60 + 60 + 480){
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtext[4],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtext[4],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -200,7 +200,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540 + 60 + 60 + 480 + 60 + 60 + 480){
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtext[5],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtext[5],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -223,7 +223,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540){
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtext[6],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtext[6],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -242,7 +242,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540 + 60 + 60 + 480){
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtext[7],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtext[7],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -261,7 +261,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540 + 60 + 60 + 480 + 60 + 60 + 480){
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtext[8],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtext[8],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -288,7 +288,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540){
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtexte[0],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtexte[0],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -307,7 +307,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540 + 60 + 60 + 480){
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtexte[1],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtexte[1],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -326,7 +326,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540 + 60 + 60 + 480 + 60 + 60 + 480){
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtexte[2],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtexte[2],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -350,7 +350,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540) {
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtexte[3],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtexte[3],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -369,7 +369,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540 + 60 + 60 + 480) {
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtexte[4],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtexte[4],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -388,7 +388,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540 + 60 + 60 + 480 + 60 + 60 + 480) {
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtexte[5],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtexte[5],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -411,7 +411,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540) {
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtexte[6],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtexte[6],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -430,7 +430,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540 + 60 + 60 + 480) {
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtexte[7],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtexte[7],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト
@@ -449,7 +449,7 @@ public partial class GameState
 					// 表示
 					else if(TotalRealTime / 16 <= 540 + 60 + 60 + 480 + 60 + 60 + 480) {
 						spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend);
-						spriteBatch.Draw(GameState.gtexte[8],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1));
+						spriteBatch.Draw(GameState.gtexte[8],new Microsoft.Xna.Framework.Vector2(128, 50), new Microsoft.Xna.Framework.Graphics.Color(Microsoft.Xna.Framework.Graphics.Color.White, 1f));
 						spriteBatch.End();
 					}
 					// フェードアウト

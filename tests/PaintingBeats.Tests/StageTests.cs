@@ -106,8 +106,8 @@ public class StageTests
         Play play = new Play();
         play.ToStage(0, 1);
         play.Frames(100);
-        Assert.Single(play.Drawn(GameState.gtext[3]));
-        Assert.Single(play.Drawn(GameState.PenTextures[0]));
+        Assert.Equal(255, Assert.Single(play.Drawn(GameState.gtext[3])).Color.A);
+        Assert.Equal(255, Assert.Single(play.Drawn(GameState.PenTextures[0])).Color.A);
         play.Press(Buttons.X);
         Assert.Single(play.Drawn(GameState.gtexte[3]));
         Assert.Single(play.Drawn(GameState.PenTextures[1]));
