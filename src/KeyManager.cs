@@ -167,9 +167,9 @@ public class KeyManager{
 		PlayerIndex []indexs = { PlayerIndex.One, PlayerIndex.Two, PlayerIndex.Three, PlayerIndex.Four };
 		for (int index = 0; index < 4; index++) {
 			GamePadState keyState = GamePad.GetState(indexs[index]);
-			// A disconnected pad is skipped and keeps its old stored state; the next pad is still
-			// polled.
-			if(!keyState.IsConnected){
+			// A pad that was already disconnected is skipped; the next pad is still polled. On the
+			// poll where a pad disconnects, its released state raises keyUp for what was held.
+			if(!keyState.IsConnected && !keyStateP[index].IsConnected){
 				continue;
 			}
 			// The order must match constants A through DPAD_DOWN (0 to 13), since the array index
@@ -217,12 +217,12 @@ public class KeyManager{
 							-keyStateP[index].ThumbSticks.Right.X, keyStateP[index].ThumbSticks.Right.X, 
 							keyStateP[index].ThumbSticks.Right.Y, -keyStateP[index].ThumbSticks.Right.Y };
 			for (int i = 0; i < 8; ++i) {
-				// Only a change from exactly zero counts. A stick that crosses from one side to
-				// the other within one poll raises neither event.
-				if (keys[i] > 0 && keysP[i] == 0) {
+				// A direction is down while its value is positive. A stick that crosses from one
+				// side to the other within one poll releases the old direction and presses the new.
+				if (keys[i] > 0 && keysP[i] <= 0) {
 					if (keyDown != null)
 						keyDown(indexs[index], i + LPAD_LEFT);
-				} else if (keys[i] == 0 && keysP[i] > 0) {
+				} else if (keys[i] <= 0 && keysP[i] > 0) {
 					if (keyUp != null)
 						keyUp(indexs[index], i + LPAD_LEFT);
 				}

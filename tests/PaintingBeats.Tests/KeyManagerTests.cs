@@ -21,6 +21,14 @@ public class KeyManagerTests
         GamePad.SetState(PlayerIndex.Two, new GamePadState(new Vector2(), new Vector2(), 0.3f, 0));
         keys.Update();
         keys.Update();
-        Assert.Equal(new[] { "Two down 0", "Two up 0", "Two down 15", "Two up 15", "Two down 22" }, events);
+        play.Hold(PlayerIndex.Two, new Vector2(0.5f, 0), new Vector2(), Buttons.A);
+        keys.Update();
+        play.Hold(PlayerIndex.Two, new Vector2(-0.5f, 0), new Vector2(), Buttons.A);
+        keys.Update();
+        GamePad.SetState(PlayerIndex.Two, new GamePadState());
+        keys.Update();
+        keys.Update();
+        Assert.Equal(new[] { "Two down 0", "Two up 0", "Two down 15", "Two up 15", "Two down 22",
+            "Two down 0", "Two down 15", "Two up 22", "Two down 14", "Two up 15", "Two up 0", "Two up 14" }, events);
     }
 }
