@@ -288,7 +288,7 @@ public class Objects
             if (num == 0)
             {
                 // The ones digit is drawn from a combo of 2 up, tens from 10, hundreds from 100.
-                // The hundreds index is combometer / 100 with no % 10.
+                // Each digit is taken % 10, so a combo of 1000 or more shows its last three digits.
                 if (GameState.combometer >= 2)
                 {
                     GameState.spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
@@ -317,7 +317,7 @@ public class Objects
                 if (GameState.combometer >= 100)
                 {
                     GameState.spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
-                    GameState.spriteBatch.Draw(GameState.number[GameState.combometer / 100], new Microsoft.Xna.Framework.Vector2(px, py - 10), Microsoft.Xna.Framework.Graphics.Color.White);
+                    GameState.spriteBatch.Draw(GameState.number[(GameState.combometer / 100) % 10], new Microsoft.Xna.Framework.Vector2(px, py - 10), Microsoft.Xna.Framework.Graphics.Color.White);
                     GameState.spriteBatch.End();
                     timemeter++;
                 }

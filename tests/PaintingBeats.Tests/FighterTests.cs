@@ -48,6 +48,10 @@ public class FighterTests
         Assert.Equal(3, GameState.MAPCHIP[17, 17]);
         Assert.Equal(2, GameState.combometer);
         Assert.Equal(1, GameState.combot[0].OnFlag);
+
+        GameState.combometer = 999;
+        play.PushOn(1, Buttons.DPadRight);
+        Assert.Equal(1000, GameState.combometer);
     }
 
     [Fact]
