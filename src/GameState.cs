@@ -353,8 +353,8 @@ public partial class GameState
 
             // Counts the shown record up in about 31 steps of one thirty-first each; integer
             // division leaves a remainder, so the clamp below snaps it to the exact record. A
-            // record under 31 adds zero each frame and the count stays at 0.
-            nowrecord += STAGERECORD[titlepage,titlepointer]/ 31;
+            // record under 31 counts up by one each frame.
+            nowrecord += Math.Max(STAGERECORD[titlepage,titlepointer]/ 31, 1);
             stagehannteifade++;
             if(stagehannteifade>16)
             {

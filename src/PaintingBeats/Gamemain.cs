@@ -625,10 +625,10 @@ namespace PaintingBeats
             // Counts elapsed sixteenth-note steps since the music started. At 120 BPM one step is
             // 125 ms, so 10000 ms gives beatmeter 80.
             GameState.beatmeter = (int)(GameState.TotalRealTime / (((60000f) / ((float)GameState.Bpm * 4f))));
-            // Uses equality, so the end is flagged only if a frame lands on exactly this step; the
-            // combo bonus is then computed from maxcombo, e.g. maxcombo 100 gives 70 * 100^1.25,
-            // about 22135.
-            if (GameState.beatmeter == GameState.endtime)
+            // Flags the end on the frame whose step first reaches endtime, even when a slow frame
+            // skips over it; the combo bonus is then computed from maxcombo, e.g. maxcombo 100
+            // gives 70 * 100^1.25, about 22135.
+            if (GameState.beatmeter >= GameState.endtime && (int)(GameState.TotalRealTimeBack / (((60000f) / ((float)GameState.Bpm * 4f)))) < GameState.endtime)
             {
                 GameState.EndFlag = 1;
                 GameState.combobonus = (int)((int)(70d * Math.Pow(GameState.maxcombo, 1.25d)));
